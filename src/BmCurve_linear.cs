@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BmCurve_linear : IBmCurve {
+	float curvature = 1f;
+	float initValue = 100f;
+
+	public BmCurve_linear(int bm_idx) {
+		curvature = BM_Info.data[bm_idx, 2];
+		initValue = BM_Info.data[bm_idx, 3];
+	}
+
+	public float GetCurve(uint lv) {
+		// lv is uint, so lv - 1 wraps at lv 0 before conversion; with -14 and 586, lv 1 gives 586
+		// and lv 43 gives 0.
+		float r = curvature * (lv - 1) + initValue;
+		return r <= 0 ? 0 : r;
+	}
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
+
+/// <summary>
+/// Wrapper over ObscuredPrefs. Set methods only stage values; Save writes them to storage.
+/// </summary>
+public class SaveManager {
+
+    private float lastPlayTime;
+
+    public SaveManager() {
+
+    }
+
+    public void Save() {
+        // Play time is stored before the flush so it is written in the same save.
+        SavePlayTime();
+        ObscuredPrefs.Save();
+    }
+
+    public float LoadFloat(string key, float defaultValue = 0) {
+        return ObscuredPrefs.GetFloat(key, defaultValue);
+    }
+
+    public uint LoadUInt(string key, uint defaultValue = 0) {
+        return ObscuredPrefs.GetUInt(key, defaultValue);
+    }
+
+    public bool LoadBool(string key, bool defaultValue = false) {
+        return ObscuredPrefs.GetBool(key, defaultValue);
+    }
+
+    public void SaveFloat(string key, float value) {
+        ObscuredPrefs.SetFloat(key, value);
+    }
+
+    public void SaveUInt(string key, uint value) {
+        ObscuredPrefs.SetUInt(key, value);
+    }
+
+    public void SaveBool(string key, bool value) {
+        ObscuredPrefs.SetBool(key, value);
+    }
+
+    /// <summary>
+    /// Deletes every key, including playTime.
+    /// </summary>
+    public void ResetAll() {
+        ObscuredPrefs.DeleteAll();
+    }
+
+    public void ResetKey(string key) {
+        ObscuredPrefs.DeleteKey(key);
+    }
+
+    public void SavePlayTime() {
+        ObscuredPrefs.SetFloat("playTime", GetCurrentPlayTime());
+    }
+
+    private float GetCurrentPlayTime() {
+        // lastPlayTime is never assigned here, so it stays 0 and the stored value is time since
+        // the current level load; 0 plus 42.5 seconds stores 42.5.
+        return lastPlayTime + Time.timeSinceLevelLoad;
+    }
+}

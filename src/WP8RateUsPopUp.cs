@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class WP8RateUsPopUp : WP8PopupBase {
+	
+	public static WP8RateUsPopUp Create(string title, string message) {
+		WP8RateUsPopUp wb = new GameObject("WP8RateUsPopUp").AddComponent<WP8RateUsPopUp>() as WP8RateUsPopUp;
+		wb.title = title;
+		wb.message = message;
+		
+		wb.init();
+		return wb;
+	}
+	
+	
+	
+	public void init() {
+		
+		
+		
+	}
+	
+	
+	
+	public void OnOkDel() {
+	}
+	
+	public void OnCancelDel() {
+		OnComplete(WP8DialogResult.DECLINED);
+		GameObject.Destroy(gameObject);
+	}
+}

@@ -1,0 +1,6 @@
+public class WSAImagePickedResult {
+	
+	public WSAImagePickedResult() {
+		
+	}
+}
