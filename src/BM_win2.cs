@@ -43,9 +43,8 @@ public class BM_win2 : MonoBehaviour
 	public void OnEditTActionCost(int idx)
 	{
 		BM_Info.TICKLE_ACTION_COST[idx] = int.Parse(tActionCost[idx].text);
-		// Keys are used exactly as spelled here, so any code reading these prefs must use the same
-		// strings.
-		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("bm_tacion_cost_" + idx, BM_Info.TICKLE_ACTION_COST[idx]);
+		// Saved under the key BalanceManager.LoadBMData reads at the next start.
+		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetInt("bm_taction_cost_" + idx, BM_Info.TICKLE_ACTION_COST[idx]);
 		CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.Save();
 	}
 	/// <summary>

@@ -42,7 +42,7 @@ public class FavoriteMenuButton : MonoBehaviour
 
     public virtual void OnClickButton()
     {
-        if (currentState == SkillManager.STATE.AVAILABLE)
+        if (currentState == SkillManager.STATE.READY)
         {
             ctr.OnClickUseSkill();
             ChkState();
@@ -110,7 +110,7 @@ public class FavoriteMenuButton : MonoBehaviour
             return;
         }
 
-        if (currentState == SkillManager.STATE.AVAILABLE)
+        if (currentState == SkillManager.STATE.READY)
         {
             disabledBtn.gameObject.SetActive(false);
             coolTimeTxt.gameObject.SetActive(false);

@@ -15,7 +15,7 @@ public class FavoriteMenuButtonMana : FavoriteMenuButton
     public override void OnClickButton()
     {
         // Needs at least 1 cash; the cash is taken before the skill fires.
-        if (currentState == SkillManager.STATE.AVAILABLE
+        if (currentState == SkillManager.STATE.READY
             && GameManager.Instance.StatMgr.cash >= 1)
         {
             GameManager.Instance.StatMgr.cash--;
@@ -39,7 +39,7 @@ public class FavoriteMenuButtonMana : FavoriteMenuButton
             return;
         }
 
-        if (currentState == SkillManager.STATE.AVAILABLE)
+        if (currentState == SkillManager.STATE.READY)
         {
             disabledBtn.gameObject.SetActive(false);
             coolTimeTxt.gameObject.SetActive(false);

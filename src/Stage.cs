@@ -30,6 +30,7 @@ public class Stage : MonoBehaviour {
 	public void NextStage() {
 		stage++;
 		Reload();
+		GameManager.Instance.milestoneMgr.ChkStage();
 	}
 	
 	public void PrevStage() {

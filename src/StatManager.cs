@@ -58,6 +58,7 @@ public class StatManager
 
         GameManager.Instance.StageMgr.Init();
         GameManager.Instance.AssetMgr.Init();
+        ChkIntro();
     }
 
     public float gpc{
