@@ -1,0 +1,91 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class JobTests3 : GameTest
+{
+    [Fact]
+    public void Job22_DebugPanelUnlocksOnceCheatsOnlyInADebugBuildAndKeepsBalanceEdits()
+    {
+        Start("gold", "10");
+        Press("BottomMenu", "OnClickSetting");
+        Assert.Null(Find("DebugModeBtn"));
+        Press("Option(Clone)", "OnClickDebugBtn");
+        Host.Type("PwInput", "wrong");
+        Press("DebugOption(Clone)", "OnEditPw", "PwInput");
+        Wait(0.1f);
+        Assert.Null(Find("DebugOption(Clone)"));
+        Press("Option(Clone)", "OnClickDebugBtn");
+        Host.Type("PwInput", DebugMode.PW);
+        Press("DebugOption(Clone)", "OnEditPw", "PwInput");
+        Assert.Null(Find("auth"));
+        Press("DebugOption(Clone)", "OnClickMoneyMax");
+        Assert.Equal(10f, Stat.gold);
+
+        debug = true;
+        Restart();
+        Press("BottomMenu", "OnClickSetting");
+        Wait(0.1f);
+        Press("DebugModeBtn", "OnClickDebugBtn");
+        Wait(0.1f);
+        Assert.Null(Find("auth"));
+        Press("DebugOption(Clone)", "OnClickMoneyMax");
+        Assert.Equal(10f + 1e9f, Stat.gold);
+        Press("DebugOption(Clone)", "OnClickOpenBM2");
+        Wait(0.1f);
+        Host.Type("tActionCost0", "12345");
+        Press("bm_win2", "OnEditTActionCost", "0");
+        Host.Type("stageInput", "42");
+        Press("DebugOption(Clone)", "GoStage");
+        Assert.Equal(42u, Stat.stage);
+        BM_Info.TICKLE_ACTION_COST[0] = 10000;
+        Restart();
+        Assert.Equal(12345f, Stat.bm.GetTickleActionCost(0));
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job23_MenusOpenAndCloseAndTheHudFollowsTheState()
+    {
+        Start("stage", "51", "gold", "100");
+        Wait(0.5f);
+        Assert.Equal(Stat.cash.ToString(), Text("manaCnt"));
+        Assert.Equal(CurrencyConverter.GetStr(Monster.hp) + " / " + CurrencyConverter.GetStr(Monster.hp_max), Text("hpTxt"));
+        Assert.True(Find("Nmark_heroLv").GetComponent<Nmark>().icon.activeSelf);
+        Assert.False(Find("AssetMenuBtn").GetComponent<LockBtn>().locked.activeSelf);
+        Assert.True(Find("RebirthMenuBtn").GetComponent<LockBtn>().locked.activeSelf);
+        Press("MainMenu", "OpenMenu", "SkillMenu");
+        Assert.Null(Find("MainMenu"));
+        Press("SkillMenuClose", "CloseMenu");
+        Assert.Null(Find("SkillMenu"));
+        Assert.NotNull(Find("MainMenu"));
+        Stat.stage = 59;
+        GameManager.Instance.StageMgr.NextStage();
+        Wait(2 + 3);
+        Assert.InRange(Find("timerBar").GetComponent<TimerBar>().innerBar.fillAmount, 0.5f, 0.99f);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Job24_WP8PopupsReportTheirAnswerAndGo()
+    {
+        Start();
+        WP8DialogResult answer = WP8DialogResult.NO;
+        WP8Dialog dialog = WP8Dialog.Create("title", "message");
+        dialog.OnComplete += r => answer = r;
+        dialog.OnOkDel();
+        Assert.Equal(WP8DialogResult.YES, answer);
+        WP8RateUsPopUp rate = WP8RateUsPopUp.Create("rate", "us");
+        rate.OnComplete += r => answer = r;
+        rate.OnCancelDel();
+        Assert.Equal(WP8DialogResult.DECLINED, answer);
+        WP8Dialog no = WP8Dialog.Create("title", "message");
+        no.OnComplete += r => answer = r;
+        no.OnCancelDel();
+        Assert.Equal(WP8DialogResult.NO, answer);
+        Wait(0.1f);
+        Assert.True(dialog == null && rate == null && no == null);
+        NoErrors();
+    }
+}
