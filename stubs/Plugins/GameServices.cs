@@ -25,7 +25,6 @@ public class UM_Score
 
 public class UM_Leaderboard
 {
-    public string Id;
     public long Score;
 
     public UM_Score GetCurrentPlayerScore(UM_TimeSpan span, UM_CollectionType collection) { return new UM_Score { LongScore = Score }; }
@@ -66,7 +65,7 @@ public class UM_GameServiceManager : SA_Singleton<UM_GameServiceManager>
     public void SubmitScore(string leaderboardId, long score)
     {
         scores[leaderboardId] = score;
-        ActionScoreSubmitted(new UM_LeaderboardResult { Leaderboard = new UM_Leaderboard { Id = leaderboardId, Score = score } });
+        ActionScoreSubmitted(new UM_LeaderboardResult { Leaderboard = new UM_Leaderboard { Score = score } });
     }
 
     public void UnlockAchievement(string id)

@@ -3,7 +3,6 @@
 // blank, sounds are recorded, URLs are logged.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -22,8 +21,6 @@ namespace UnityEngine
         public static Color red { get { return new Color(1, 0, 0); } }
         public static Color green { get { return new Color(0, 1, 0); } }
         public static Color magenta { get { return new Color(1, 0, 1); } }
-
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
     }
 
     public struct Color32
@@ -52,8 +49,6 @@ namespace UnityEngine
         public float x, y, z;
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
     }
 
     /// <summary>Kept as Euler angles: the game only sets rotations and tweens them.</summary>
@@ -97,8 +92,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time { get { return (float)Engine.Now; } }
-        public static float deltaTime { get { return Engine.FrameTime; } }
         public static float timeSinceLevelLoad { get { return (float)(Engine.Now - Engine.levelLoadTime); } }
     }
 
@@ -120,9 +113,9 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WP8Player }
+    public enum RuntimePlatform { Android }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -233,10 +226,8 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture;
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return new Sprite { texture = texture }; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(); }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) { return new Sprite(); }
     }
 
     public class AudioClip : Object
