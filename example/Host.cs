@@ -75,8 +75,8 @@ public static class Host
     }
 
     /// <summary>
-    /// What a tap on a UI element does: calls the method on the object's components, its parents'
-    /// or its OnClick target. A disabled or non-interactable button takes no tap.
+    /// What a tap on a UI element does: calls the method on the object's components, its OnClick
+    /// target or its parents'. A disabled or non-interactable button takes no tap.
     /// </summary>
     public static bool Press(string objectName, string method, string arg = null)
     {
@@ -90,10 +90,10 @@ public static class Host
             typeName = method.Substring(0, method.IndexOf('.'));
             method = method.Substring(method.IndexOf('.') + 1);
         }
-        List<Component> targets = new List<Component>();
-        for (Transform t = go.transform; t != null; t = t.parent) targets.AddRange(t.gameObject.GetComponents<Component>());
+        List<Component> targets = new List<Component>(go.GetComponents<Component>());
         Component target;
         if (clicks.TryGetValue(go, out target)) targets.Add(target);
+        for (Transform t = go.transform.parent; t != null; t = t.parent) targets.AddRange(t.gameObject.GetComponents<Component>());
         foreach (Component c in targets)
         {
             if (typeName != null && c.GetType().Name != typeName) continue;

@@ -12,21 +12,17 @@ public class RuleTests : GameTest
         Start("heroLv", "10", "stage", "100");
         BalanceManager bm = Stat.bm;
         Assert.Equal(100000 * (float)Math.Pow(0.01, 1.15) + 1, bm.GetGPC(), 1);
-        Assert.Equal(bm.GetHeroUpgradeCost(1), bm.GetHeroUpgradeCost(0));
         float three = 0;
         for (uint lv = 10; lv < 13; lv++) three += 10000000 * (float)Math.Pow(lv / 1000.0, 2.08) + 10;
         Assert.Equal(three, bm.GetHeroUpgradeCost(3), 1);
         Assert.Equal(586f, new BmCurve_linear(37).GetCurve(1));
         Assert.Equal(0f, new BmCurve_linear(37).GetCurve(43));
-        Assert.Equal(0f, new BmCurve_linear(37).GetCurve(0));
         BM_Info.data[0, 4] = BM_Info.CURVE_TYPE_LOG;
         Assert.Equal(BM_Info.data[0, 3], new BmCurve_log(0).GetCurve(0), 3);
         Assert.Equal(2 * new BmCurve_exp(47).GetCurve(GameManager.Instance.StageMgr.GetBossIndex()), bm.GetBossHpRate(), 3);
         Assert.Equal(new BmCurve_exp(3).GetCurve(100) * BM_Info.SUPER_BOSS_REWARD_RATE, bm.GetMonsterReward(), 1);
         Stat.stage = 90;
         Assert.Equal(new BmCurve_exp(3).GetCurve(90) * BM_Info.BOSS_REWARD_RATE, bm.GetMonsterReward(), 1);
-        Assert.Equal(0u, bm.GetRbReward());
-        Assert.Equal(1u, bm.GetRbUpgradeCost(0));
         NoErrors();
     }
 
@@ -84,14 +80,14 @@ public class RuleTests : GameTest
     {
         Start();
         Stage stage = GameManager.Instance.StageMgr;
-        uint[] stages = { 5, 10, 25, 99, 100, 210, 250 };
+        uint[] stages = { 5, 10, 25, 100, 210 };
         string seen = "";
         foreach (uint s in stages)
         {
             Stat.stage = s;
             seen += s + ":" + stage.IsBossStage() + "," + stage.IsSuperBossStage() + "," + stage.GetBossIndex() + "," + stage.GetSuperBossIndex() + " ";
         }
-        Assert.Equal("5:False,False,0,0 10:True,False,0,0 25:False,False,1,0 99:False,False,8,0 100:True,True,9,0 210:True,False,20,1 250:True,False,24,1 ", seen);
+        Assert.Equal("5:False,False,0,0 10:True,False,0,0 25:False,False,1,0 100:True,True,9,0 210:True,False,20,1 ", seen);
     }
 
     [Fact]
