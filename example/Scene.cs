@@ -240,10 +240,10 @@ public static class Scene
         return go;
     }
 
-    static T[] Many<T>(string name, Transform parent, int count, bool active = true) where T : Component
+    static T[] Many<T>(string name, Transform parent, int count) where T : Component
     {
         T[] items = new T[count];
-        for (int i = 0; i < count; i++) items[i] = Add<T>(Obj(name + i, parent, active));
+        for (int i = 0; i < count; i++) items[i] = Add<T>(Obj(name + i, parent));
         return items;
     }
 
