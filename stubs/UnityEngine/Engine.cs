@@ -281,6 +281,8 @@ namespace UnityEngine
             }
             if (go.activeInHierarchy) DeactivateTree(go);
             DestroyTree(go);
+            coroutines.RemoveAll(co => co.owner.destroyed);
+            invocations.RemoveAll(inv => inv.owner.destroyed);
             if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
         }
 
@@ -296,8 +298,6 @@ namespace UnityEngine
             }
             go.destroyed = true;
             objects.Remove(go);
-            coroutines.RemoveAll(co => co.owner.destroyed);
-            invocations.RemoveAll(inv => inv.owner.destroyed);
         }
 
         // ---- coroutines and Invoke ----
