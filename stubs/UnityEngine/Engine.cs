@@ -41,7 +41,7 @@ namespace UnityEngine
         /// <summary>Where Debug.Log writes; the console's stand-in.</summary>
         public static Action<string> LogSink = s => Console.Error.WriteLine(s);
         public static bool QuitRequested;
-        public static int FrameCount;
+        internal static int FrameCount;
         public static double Now;
         internal static double levelLoadTime;
         internal static string activeScene = string.Empty;
@@ -128,8 +128,7 @@ namespace UnityEngine
                     Send(b, "Start");
                 }
             }
-            foreach (MonoBehaviour b in behaviours.ToArray())
-                if (b.started && b.isActiveAndEnabled && !b.destroyed) Send(b, "Update");
+            SendToStarted("Update");
             foreach (Coroutine co in coroutines.ToArray())
                 if (!co.done && !co.waitEnd && co.waitFrame <= FrameCount && co.waitUntil <= Now + 1e-6) Resume(co);
             foreach (Invocation inv in invocations.ToArray())
@@ -141,8 +140,7 @@ namespace UnityEngine
                 Send(inv.owner, inv.method);
             }
             if (Ticked != null) Ticked(FrameTime);
-            foreach (MonoBehaviour b in behaviours.ToArray())
-                if (b.started && b.isActiveAndEnabled && !b.destroyed) Send(b, "OnGUI");
+            SendToStarted("OnGUI");
             foreach (Coroutine co in coroutines.ToArray())
                 if (!co.done && co.waitEnd) Resume(co);
             foreach (Object o in toDestroy.ToArray()) DestroyNow(o);
@@ -155,6 +153,12 @@ namespace UnityEngine
                 sceneToLoad = null;
                 LoadScene(next);
             }
+        }
+
+        static void SendToStarted(string message)
+        {
+            foreach (MonoBehaviour b in behaviours.ToArray())
+                if (b.started && b.isActiveAndEnabled && !b.destroyed) Send(b, message);
         }
 
         // ---- building: Awake/OnEnable wait until the outermost build returns ----
@@ -365,11 +369,7 @@ namespace UnityEngine
         {
             MethodInfo m = Find(target.GetType(), message);
             if (m == null) return;
-            try
-            {
-                object result = m.Invoke(target, null);
-                if (result is IEnumerator routine && (message == "Start" || message == "OnEnable")) StartCoroutine(target, routine);
-            }
+            try { m.Invoke(target, null); }
             catch (TargetInvocationException e) { Report(e.InnerException); }
         }
 
