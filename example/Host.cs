@@ -42,7 +42,7 @@ public static class Host
                     if (words.Length < 3 || !Press(words[1], words[2], words.Length > 3 ? words[3] : null)) output.WriteLine("nothing to press: " + line);
                     break;
                 case "type":
-                    Type(words[1], words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : string.Empty);
+                    if (words.Length < 2 || !Type(words[1], words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : string.Empty)) output.WriteLine("nothing to type: " + line);
                     break;
                 case "key":
                     Engine.HoldKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
@@ -65,23 +65,30 @@ public static class Host
         if (!Engine.QuitRequested) Application.Quit();
     }
 
-    /// <summary>The newest object of that name; active ones only unless asked.</summary>
+    /// <summary>The newest object of that name, or with "name#N" the Nth in creation order from 0; active ones only unless asked.</summary>
     public static GameObject Find(string name, bool includeInactive = false)
     {
-        List<GameObject> all = new List<GameObject>(Engine.Objects());
+        int hash = name.IndexOf('#');
+        int n = hash < 0 ? -1 : int.Parse(name.Substring(hash + 1));
+        if (hash >= 0) name = name.Substring(0, hash);
+        List<GameObject> all = new List<GameObject>(Engine.Objects()).FindAll(go => go.name == name);
+        if (n >= 0) return n < all.Count && (includeInactive || all[n].activeInHierarchy) ? all[n] : null;
         for (int i = all.Count - 1; i >= 0; i--)
-            if (all[i].name == name && (includeInactive || all[i].activeInHierarchy)) return all[i];
+            if (includeInactive || all[i].activeInHierarchy) return all[i];
         return null;
     }
 
     /// <summary>
     /// What a tap on a UI element does: calls the method on the object's components, its OnClick
-    /// target or its parents'. A disabled or non-interactable button takes no tap.
+    /// target or its parents'. A disabled or non-interactable button takes no tap, nor one under its
+    /// active `locked` or `hide` overlay (the overlay takes it).
     /// </summary>
     public static bool Press(string objectName, string method, string arg = null)
     {
         GameObject go = Find(objectName);
         if (go == null) return false;
+        foreach (Transform t in go.GetComponentsInChildren<Transform>())
+            if (t.parent == go.transform && (t.name == "locked" || t.name == "hide")) return false;
         Selectable button = go.GetComponent<Selectable>();
         if (button != null && (!button.enabled || !button.interactable)) return false;
         string typeName = null;
@@ -119,7 +126,13 @@ public static class Host
         return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
     }
 
-    public static void Type(string objectName, string text) { Find(objectName).GetComponent<InputField>().text = text; }
+    public static bool Type(string objectName, string text)
+    {
+        GameObject go = Find(objectName);
+        InputField field = go == null ? null : go.GetComponent<InputField>();
+        if (field != null) field.text = text;
+        return field != null;
+    }
 
     /// <summary>Each active, non-empty Text under the object (or the whole scene), one a line.</summary>
     public static string Screen(string objectName = null)

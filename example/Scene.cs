@@ -14,6 +14,14 @@ public static class Scene
 
     static readonly Assembly game = typeof(GameManager).Assembly;
 
+    /// <summary>Fields whose object sits under another field's object, which hides it with itself.</summary>
+    static readonly string[,] under =
+    {
+        { "hideTitle", "hide" }, { "hidePic", "hide" }, { "hireDesc", "hireLock" }, { "hirePrice", "hireLock" },
+        { "hireLockPic", "hireLock" }, { "hireLockPic_pre", "hireLock" }, { "price10Txt", "lvUp10" },
+        { "price100Txt", "lvUp100" }, { "resetMana", "resetCoolTime" },
+    };
+
     public static void Register()
     {
         Engine.RegisterScene("main", BuildMain);
@@ -165,6 +173,7 @@ public static class Scene
         {
             UpgradeBtn b = i % 3 == 0 ? Make<SkillUpgrade>("SkillUpgrade" + i, skillMenu.transform) : Make<SkillUpgradeByMana>("SkillUpgradeByMana" + i, skillMenu.transform);
             b.index = i;
+            b.locked.SetActive(false);
         }
 
         GameObject rebirthMenu = Menu("RebirthMenu", mainMenu);
@@ -283,6 +292,11 @@ public static class Scene
                 else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract)
                     f.SetValue(c, Wire(Add(Obj(f.Name, c.transform), f.FieldType)));
             }
+        for (int i = 0; i < under.GetLength(0); i++)
+        {
+            FieldInfo child = c.GetType().GetField(under[i, 0]), parent = c.GetType().GetField(under[i, 1]);
+            if (child != null && parent != null) ((Component)child.GetValue(c)).transform.SetParent(((GameObject)parent.GetValue(c)).transform, false);
+        }
         return c;
     }
 }

@@ -255,7 +255,6 @@ namespace UnityEngine
 
         static void DeactivateTree(GameObject go)
         {
-            if (!go.active) return;
             foreach (Component c in go.components.ToArray())
             {
                 if (!(c is MonoBehaviour mb)) continue;
@@ -264,7 +263,7 @@ namespace UnityEngine
                     if (co.owner == mb) co.done = true;
             }
             foreach (Transform child in go.transform.children.ToArray())
-                DeactivateTree(child.gameObject);
+                if (child.gameObject.active) DeactivateTree(child.gameObject);
         }
 
         // ---- destroying ----

@@ -40,8 +40,15 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public string text = string.Empty;
+        string value = string.Empty;
         public Text textComponent;
+
+        /// <summary>Drawn through its textComponent, as Unity does.</summary>
+        public string text
+        {
+            get { return value; }
+            set { this.value = value; if (textComponent != null) textComponent.text = value; }
+        }
     }
 
     public class Dropdown : Selectable

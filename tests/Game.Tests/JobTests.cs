@@ -106,6 +106,7 @@ public class JobTests : GameTest
         Assert.True(Find("Alba0").activeSelf);
         Assert.Equal(Stat.bm.GetAlbaGPS(0), Stat.gps);
         Assert.True(Find("AlbaUpgrade1").GetComponent<AlbaUpgrade>().locked.activeSelf);
+        Assert.False(Host.Press("AlbaUpgrade1", "OnClickHire"));
         Press("AlbaUpgrade0", "OnLongPressed");
         Press("AlbaUpgrade0", "OnClickUpgrade");
         Assert.Equal(1u, Stat.albaLv[0]);

@@ -84,13 +84,19 @@ public class JobTests2 : GameTest
         Press("SellAssetBtn0", "OnClickSell");
         Assert.Equal(80000 + value, Stat.gold, 1);
         Assert.Equal(0u, Stat.assetTime[0]);
+        Press("AssetMenuClose", "CloseMenu");
+        Press("AssetMenuClose", "CloseMenu");
+        Assert.False(GameManager.Instance.AssetMgr.room.activeSelf);
+        float hp = Monster.hp;
+        Press("MainPlay", "Clicked");
+        Assert.True(Monster.hp < hp);
         NoErrors();
     }
 
     [Fact]
     public void Job14_StoryCardsPageInOrderAndPauseTheGame()
     {
-        Start();
+        Start("assetTime_0", "5");
         GameManager.Instance.ObjMgr.ShowCardMessage(CardList.REBIRTH);
         Wait(0.1f);
         Assert.True(GameManager.Instance.pause);
@@ -107,8 +113,9 @@ public class JobTests2 : GameTest
         Press("BottomMenu", "OnClickCard");
         Wait(0.1f);
         Assert.True(Find("RebirthCard").GetComponent<Card>().hide.activeSelf);
-        Press("BossCard0", "OnClickCard");
-        Assert.NotNull(Find("44(Clone)") ?? Find("01(Clone)"));
+        Assert.False(Host.Press("BossCard0", "OnClickCard"));
+        Press("AssetCard0", "OnClickCard");
+        Assert.NotNull(Find("1(Clone)"));
         NoErrors();
     }
 

@@ -32,6 +32,10 @@ public class JobTests3 : GameTest
         Assert.Null(Find("auth"));
         Press("DebugOption(Clone)", "OnClickMoneyMax");
         Assert.Equal(10f + 1e9f, Stat.gold);
+        Press("DebugOption(Clone)", "OnClickOpenBM1");
+        Wait(0.1f);
+        Host.Type("input2#12", "7.5");
+        Press("input2#12", "OnEndEdit_2");
         Press("DebugOption(Clone)", "OnClickOpenBM2");
         Wait(0.1f);
         Host.Type("tActionCost0", "12345");
@@ -40,7 +44,9 @@ public class JobTests3 : GameTest
         Press("DebugOption(Clone)", "GoStage");
         Assert.Equal(42u, Stat.stage);
         BM_Info.TICKLE_ACTION_COST[0] = 10000;
+        BM_Info.data[12, 1] = 0;
         Restart();
+        Assert.Equal(7.5f, BM_Info.data[12, 1]);
         Assert.Equal(12345f, Stat.bm.GetTickleActionCost(0));
         NoErrors();
     }
