@@ -80,8 +80,8 @@ public class AimData
 		{
 			"Lv #",
 			"Lv #",
+			"Lv #",
 			"Lv MAX",
-			null,
 			null,
 			null
 		},

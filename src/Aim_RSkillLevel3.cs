@@ -23,8 +23,8 @@ public class Aim_RSkillLevel3 : Aim
 	}
 	
 	/// <summary>
-	/// This aim is capped at three levels, which matches the three non-null descriptions in its
-	/// AimData row.
+	/// This aim is capped at three levels, which matches its AimData row: three "Lv #" descriptions,
+	/// then "Lv MAX".
 	/// </summary>
 	public override uint GetLevelMax()
 	{

@@ -13,8 +13,6 @@ public class SaveManager {
     }
 
     public void Save() {
-        // Play time is stored before the flush so it is written in the same save.
-        SavePlayTime();
         ObscuredPrefs.Save();
     }
 

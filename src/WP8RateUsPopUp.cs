@@ -22,6 +22,8 @@ public class WP8RateUsPopUp : WP8PopupBase {
 	
 	
 	public void OnOkDel() {
+		OnComplete(WP8DialogResult.YES);
+		GameObject.Destroy(gameObject);
 	}
 	
 	public void OnCancelDel() {

@@ -1,4 +1,5 @@
 using System;
+using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -133,6 +134,14 @@ public class JobTests2 : GameTest
         Assert.Equal(0u, Stat.aimLv[1]);
         Wait(0.1f);
         Assert.Equal("1/40", Text("count"));
+        Stat.aimLv[7] = 2;
+        Stat.rebirthLv[2] = 100;
+        Wait(0.1f);
+        AimItem rSkill = Find("AimItem7").GetComponent<AimItem>();
+        Assert.Equal("Lv 100", rSkill.description.text);
+        Press("AimItem7", "OnClickReward");
+        Wait(0.1f);
+        Assert.Equal("Lv MAX", rSkill.description.text);
         NoErrors();
     }
 
@@ -230,10 +239,13 @@ public class JobTests2 : GameTest
         Stat.gold = 777;
         Stat.heroLv = 9;
         Wait(61);
+        float playTime = ObscuredPrefs.GetFloat("playTime", 0);
         Engine.Reset();
         Host.Start();
         Assert.Equal(777f, Stat.gold);
         Assert.Equal(9u, Stat.heroLv);
+        Wait(0.1f);
+        Assert.True(ObscuredPrefs.GetFloat("playTime", 0) > playTime);
         NoErrors();
     }
 

@@ -90,8 +90,12 @@ public class JobTests3 : GameTest
         no.OnComplete += r => answer = r;
         no.OnCancelDel();
         Assert.Equal(WP8DialogResult.NO, answer);
+        WP8RateUsPopUp rated = WP8RateUsPopUp.Create("rate", "us");
+        rated.OnComplete += r => answer = r;
+        rated.OnOkDel();
+        Assert.Equal(WP8DialogResult.YES, answer);
         Wait(0.1f);
-        Assert.True(dialog == null && rate == null && no == null);
+        Assert.True(dialog == null && rate == null && no == null && rated == null);
         NoErrors();
     }
 }
