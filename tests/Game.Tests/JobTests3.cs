@@ -77,25 +77,25 @@ public class JobTests3 : GameTest
     public void Job24_WP8PopupsReportTheirAnswerAndGo()
     {
         Start();
-        WP8DialogResult answer = WP8DialogResult.NO;
         WP8Dialog dialog = WP8Dialog.Create("title", "message");
-        dialog.OnComplete += r => answer = r;
-        dialog.OnOkDel();
-        Assert.Equal(WP8DialogResult.YES, answer);
+        Assert.Equal(WP8DialogResult.YES, Answer(dialog, dialog.OnOkDel));
         WP8RateUsPopUp rate = WP8RateUsPopUp.Create("rate", "us");
-        rate.OnComplete += r => answer = r;
-        rate.OnCancelDel();
-        Assert.Equal(WP8DialogResult.DECLINED, answer);
+        Assert.Equal(WP8DialogResult.DECLINED, Answer(rate, rate.OnCancelDel));
         WP8Dialog no = WP8Dialog.Create("title", "message");
-        no.OnComplete += r => answer = r;
-        no.OnCancelDel();
-        Assert.Equal(WP8DialogResult.NO, answer);
+        Assert.Equal(WP8DialogResult.NO, Answer(no, no.OnCancelDel));
         WP8RateUsPopUp rated = WP8RateUsPopUp.Create("rate", "us");
-        rated.OnComplete += r => answer = r;
-        rated.OnOkDel();
-        Assert.Equal(WP8DialogResult.YES, answer);
+        Assert.Equal(WP8DialogResult.YES, Answer(rated, rated.OnOkDel));
         Wait(0.1f);
         Assert.True(dialog == null && rate == null && no == null && rated == null);
         NoErrors();
+    }
+
+    /// <summary>What the popup reports to OnComplete when the button's handler runs; null if nothing.</summary>
+    static WP8DialogResult? Answer(WP8PopupBase popup, Action handler)
+    {
+        WP8DialogResult? answer = null;
+        popup.OnComplete += r => answer = r;
+        handler();
+        return answer;
     }
 }
