@@ -101,11 +101,11 @@ public class JobTests2 : GameTest
         GameManager.Instance.ObjMgr.ShowCardMessage(CardList.REBIRTH);
         Wait(0.1f);
         Assert.True(GameManager.Instance.pause);
-        Assert.NotNull(Find("01(Clone)"));
+        Assert.NotNull(Page("01(Clone)"));
         for (int i = 2; i <= 13; i++) Press("nextButton", "OnClickNext");
         Wait(0.1f);
-        Assert.NotNull(Find("13(Clone)"));
-        Assert.Null(Find("12(Clone)"));
+        Assert.NotNull(Page("13(Clone)"));
+        Assert.Null(Page("12(Clone)"));
         Assert.Null(Find("nextButton"));
         Press("endButton", "OnClickEnd");
         Wait(0.1f);
@@ -116,8 +116,17 @@ public class JobTests2 : GameTest
         Assert.True(Find("RebirthCard").GetComponent<Card>().hide.activeSelf);
         Assert.False(Host.Press("BossCard0", "OnClickCard"));
         Press("AssetCard0", "OnClickCard");
-        Assert.NotNull(Find("1(Clone)"));
+        Assert.NotNull(Page("1(Clone)"));
         NoErrors();
+    }
+
+    /// <summary>A page the card viewer shows: an active child of its bg, not a monster of the same name.</summary>
+    static GameObject Page(string name)
+    {
+        Transform bg = Find("CardMessage(Clone)").GetComponent<CardMessage>().bg.transform;
+        foreach (GameObject go in Engine.Objects())
+            if (go.name == name && go.transform.parent == bg && go.activeInHierarchy) return go;
+        return null;
     }
 
     [Fact]
