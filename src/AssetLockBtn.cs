@@ -3,10 +3,10 @@ using UnityEngine;
 public class AssetLockBtn : LockBtn
 {
 	/// <summary>
-	/// The comparison is strict, so at stage 50 itself this still returns false.
+	/// Locked up to and including stage 50; it opens from stage 51.
 	/// </summary>
 	protected override bool IsLocked()
 	{
-		return GameManager.Instance.StatMgr.stage > 50u;
+		return GameManager.Instance.StatMgr.stage <= 50u;
 	}
 }

@@ -10,9 +10,8 @@ public class BmCurve_linear : IBmCurve {
 	}
 
 	public float GetCurve(uint lv) {
-		// lv is uint, so lv - 1 wraps at lv 0 before conversion; with -14 and 586, lv 1 gives 586
-		// and lv 43 gives 0.
-		float r = curvature * (lv - 1) + initValue;
+		// With -14 and 586, lv 0 gives 600, lv 1 gives 586 and lv 43 gives 0.
+		float r = curvature * ((float)lv - 1) + initValue;
 		return r <= 0 ? 0 : r;
 	}
 }

@@ -43,8 +43,8 @@ public class CloudSave : MonoBehaviour {
 
 	void Init(){
                 // Each handler subscribes right before its request and unsubscribes in the
-                // callback, so every request is handled exactly once and handlers do not pile up
-                // on a static event.
+                // callback or when the window closes, so every request is handled at most once and
+                // handlers do not pile up on a static event.
                 GooglePlaySavedGamesManager.ActionGameSaveLoaded += OnInit_android;
                 SA_Singleton<GooglePlaySavedGamesManager>.Instance.LoadSpanshotByName(SAVE_NAME);
 	}
@@ -95,6 +95,12 @@ public class CloudSave : MonoBehaviour {
 	private void CloseWin(){
 
 		Destroy(this.gameObject);
+	}
+
+	void OnDestroy(){
+		GooglePlaySavedGamesManager.ActionGameSaveLoaded -= OnInit_android;
+		GooglePlaySavedGamesManager.ActionGameSaveLoaded -= LoadFromCloud_cb;
+		GooglePlaySavedGamesManager.ActionGameSaveResult -= ActionGameSaveResult;
 	}
 	
 	
@@ -251,6 +257,8 @@ public class CloudSave : MonoBehaviour {
 			this.gameObject.GetComponent<SaveToCloud>().Load( loadedDataAll);
         } else {
             Debug.Log("Games Load Failed");
+            loadingBtn.enabled = true;
+            loadingBtn.GetComponentInChildren<UnityEngine.UI.Text>().text = loadingBtnMsg;
         }
     }
 
@@ -294,6 +302,9 @@ public class CloudSave : MonoBehaviour {
         if(result.IsSucceeded) {  
             Debug.Log("Games Saved: " + result.Snapshot.meta.Title); 
             cloudSaveTime = GetTimeStr((double)result.Snapshot.meta.LastModifiedTimestamp);
+            loadButtonFromCloud.enabled = true;
+            loadButtonFromCloud.GetComponentInChildren<UnityEngine.UI.Image>().color = btnColor;
+            loadingBtn.enabled = true;
 		} else { 
             Debug.Log("Games Save Failed"); 
          } 

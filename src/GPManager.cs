@@ -12,6 +12,11 @@ public class GPManager : MonoBehaviour {
         UM_GameServiceManager.OnPlayerDisconnected += OnPlayerDisconnected;
     }
 
+    void OnDestroy () {
+        UM_GameServiceManager.OnPlayerConnected -= OnPlayerConnected;
+        UM_GameServiceManager.OnPlayerDisconnected -= OnPlayerDisconnected;
+    }
+
     void OnPlayerConnected () {
         Debug.Log ("Player Connected!");
         loginMsg.SetActive(false);

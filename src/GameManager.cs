@@ -67,9 +67,9 @@ public class GameManager : MonoBehaviour
 
     public IEnumerator TakeSnapshot(int width, int height)
     {
-        // Waits 1.1 s before reading the framebuffer, so the capture shows the screen as it is by
-        // then.
+        // Waits 1.1 s, then for the end of that frame: the framebuffer is read only once it is drawn.
         yield return new WaitForSeconds(1.1f);
+        yield return new WaitForEndOfFrame();
 
         var texture = new Texture2D(width, height, TextureFormat.RGB24, true);
         // Reads from the bottom-left corner; a size larger than the screen falls outside the
@@ -77,6 +77,7 @@ public class GameManager : MonoBehaviour
         texture.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         texture.Apply();
 
+        if (snapshot != null) Destroy(snapshot);
         snapshot = texture;
     }
 

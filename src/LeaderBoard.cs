@@ -27,8 +27,8 @@ public class LeaderBoard : MonoBehaviour {
     }
 
     public void SendBoardScore () {
-        // The handler is added on every call and never removed, so each later submission is logged
-        // once for every earlier call.
+        // Removed before it is added, so each submission is logged once however often this runs.
+        UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
         UM_GameServiceManager.ActionScoreSubmitted += HandleActionScoreSubmitted;
         // Debug mode and suspect players never post scores, but the leaderboard UI is still shown.
         if(GameManager.Instance.DebugMode.IS_DEBUG_MODE){
@@ -46,6 +46,10 @@ public class LeaderBoard : MonoBehaviour {
         SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard3, scoreToSubmit);
         scoreToSubmit = GameManager.Instance.StatMgr.rbTotal;
         SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard4, scoreToSubmit);
+    }
+
+    void OnDestroy () {
+        UM_GameServiceManager.ActionScoreSubmitted -= HandleActionScoreSubmitted;
     }
 
     private bool IsHackUser () {

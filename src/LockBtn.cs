@@ -8,14 +8,14 @@ public class LockBtn : MonoBehaviour
 
     void Update()
     {
-        // The lock overlay is hidden when IsLocked is true and shown otherwise.
+        // The lock overlay is shown when IsLocked is true and hidden otherwise.
         if (IsLocked())
         {
-            locked.SetActive(false);
+            locked.SetActive(true);
         }
         else
         {
-            locked.SetActive(true);
+            locked.SetActive(false);
         }
     }
 

@@ -51,8 +51,7 @@ public class MonsterManager : MonoBehaviour
                 }
             }
 
-            // Auto-attack runs every 0.2 s with the full gps value, five times the gps each
-            // second.
+            // Auto-attack runs every 0.2 s with a fifth of the gps, so gps is dealt each second.
             yield return new WaitForSeconds(0.2f);
         }
     }
@@ -64,7 +63,7 @@ public class MonsterManager : MonoBehaviour
         // With no auto damage there is no call, so a zero hit never triggers a death check.
         if (dps == 0) return;
 
-        GiveDamage(dps);
+        GiveDamage(dps * 0.2f);
     }
 
     // 클릭으로 인한 몬스터 공격 By Hero

@@ -3,11 +3,11 @@ using UnityEngine;
 public class RebirthLockBtn : LockBtn
 {
     /// <summary>
-    /// Locked while the stage exceeds 100.
+    /// Locked up to and including stage 100.
     /// </summary>
     override protected bool IsLocked()
     {
-        return GameManager.Instance.StatMgr.stage > 100;
+        return GameManager.Instance.StatMgr.stage <= 100;
     }
 
 }

@@ -9,7 +9,7 @@ public class SaveManager {
     private float lastPlayTime;
 
     public SaveManager() {
-
+        lastPlayTime = ObscuredPrefs.GetFloat("playTime", 0);
     }
 
     public void Save() {
@@ -56,8 +56,8 @@ public class SaveManager {
     }
 
     private float GetCurrentPlayTime() {
-        // lastPlayTime is never assigned here, so it stays 0 and the stored value is time since
-        // the current level load; 0 plus 42.5 seconds stores 42.5.
+        // lastPlayTime is the total stored when this scene loaded; 42.5 seconds after a load on
+        // 100 stores 142.5.
         return lastPlayTime + Time.timeSinceLevelLoad;
     }
 }

@@ -36,7 +36,8 @@ public class ShareManager : MonoBehaviour {
 
 	private void OnScreenshotReadyFunc(Texture2D tex)
 	{	
-		OnScreenshotReady-=OnScreenshotReady;
+		OnScreenshotReady-=OnScreenshotReadyFunc;
+		if(screenShotImg != null) Destroy(screenShotImg);
 		screenShotImg = tex;
 		GameManager.Instance.ObjMgr.ShowMessage(PrefebList.ShareWin);
 	}

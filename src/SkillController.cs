@@ -83,7 +83,7 @@ public class SkillController  {
 	/// </summary>
 	public void ChkCoolTime()
 	{
-		if(GetLeftTime().TotalSeconds > 0)
+		if(skillState != SkillManager.STATE.RESETIING && GetLeftTime().TotalSeconds > 0)
 		{
 			skillState = SkillManager.STATE.COOLTIME;		
 		}

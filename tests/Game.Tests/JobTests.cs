@@ -61,8 +61,8 @@ public class JobTests : GameTest
         Assert.True(gps > 0);
         float before = Monster.hp;
         Wait(1);
-        float hits = (before - Monster.hp) / gps;
-        Assert.InRange(hits, 4.99f, 5.01f);
+        float perSecond = (before - Monster.hp) / gps;
+        Assert.InRange(perSecond, 0.99f, 1.01f);
         GameManager.Instance.pause = true;
         before = Monster.hp;
         Wait(1);
@@ -168,6 +168,9 @@ public class JobTests : GameTest
         Assert.Matches("^09:[0-9]{2}$", Find("FavoriteMenuButton0").GetComponent<FavoriteMenuButton>().coolTimeTxt.text);
         Press("FavoriteMenuButton0", "OnClickCooltimeReset");
         Assert.Equal(4u, Stat.cash);
+        Find("SkillBar").SetActive(false);
+        Host.Find("SkillBar", true).SetActive(true);
+        Assert.Equal(SkillManager.STATE.RESETIING, pig.GetState());
         Wait(2);
         Assert.Equal(SkillManager.STATE.READY, pig.GetState());
         SkillController hand = GameManager.Instance.hero.SkillMgr.Skill_hand;

@@ -48,6 +48,16 @@ public class JobTests3 : GameTest
         Restart();
         Assert.Equal(7.5f, BM_Info.data[12, 1]);
         Assert.Equal(12345f, Stat.bm.GetTickleActionCost(0));
+        Press("BottomMenu", "OnClickSetting");
+        Wait(0.1f);
+        Press("DebugModeBtn", "OnClickDebugBtn");
+        Wait(0.1f);
+        Press("DebugOption(Clone)", "OnClickInit");
+        Wait(0.1f);
+        Press("BottomMenu", "OnClickSetting");
+        Press("Option(Clone)", "OnClickRanking");
+        Wait(0.2f);
+        Assert.Single(log, l => l == "Player Connected!");
         NoErrors();
     }
 

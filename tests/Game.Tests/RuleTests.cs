@@ -16,6 +16,7 @@ public class RuleTests : GameTest
         for (uint lv = 10; lv < 13; lv++) three += 10000000 * (float)Math.Pow(lv / 1000.0, 2.08) + 10;
         Assert.Equal(three, bm.GetHeroUpgradeCost(3), 1);
         Assert.Equal(586f, new BmCurve_linear(37).GetCurve(1));
+        Assert.Equal(600f, new BmCurve_linear(37).GetCurve(0));
         Assert.Equal(0f, new BmCurve_linear(37).GetCurve(43));
         BM_Info.data[0, 4] = BM_Info.CURVE_TYPE_LOG;
         Assert.Equal(BM_Info.data[0, 3], new BmCurve_log(0).GetCurve(0), 3);
