@@ -11,6 +11,7 @@ public class MonsterManager : MonoBehaviour
     static int LAUGH_RATE = 35;
     static int TOTAL_MONSTER = 16;
     static int BOOSTER_POWER = 300;
+    static float AUTO_ATTACK_INTERVAL = 0.2f;
 
     public TimerBar timerBar;
     public Effect effect;
@@ -52,7 +53,7 @@ public class MonsterManager : MonoBehaviour
             }
 
             // Auto-attack runs every 0.2 s with a fifth of the gps, so gps is dealt each second.
-            yield return new WaitForSeconds(0.2f);
+            yield return new WaitForSeconds(AUTO_ATTACK_INTERVAL);
         }
     }
 
@@ -63,7 +64,7 @@ public class MonsterManager : MonoBehaviour
         // With no auto damage there is no call, so a zero hit never triggers a death check.
         if (dps == 0) return;
 
-        GiveDamage(dps * 0.2f);
+        GiveDamage(dps * AUTO_ATTACK_INTERVAL);
     }
 
     // 클릭으로 인한 몬스터 공격 By Hero

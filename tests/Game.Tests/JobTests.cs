@@ -168,8 +168,9 @@ public class JobTests : GameTest
         Assert.Matches("^09:[0-9]{2}$", Find("FavoriteMenuButton0").GetComponent<FavoriteMenuButton>().coolTimeTxt.text);
         Press("FavoriteMenuButton0", "OnClickCooltimeReset");
         Assert.Equal(4u, Stat.cash);
-        Find("SkillBar").SetActive(false);
-        Host.Find("SkillBar", true).SetActive(true);
+        GameObject skillBar = Find("SkillBar");
+        skillBar.SetActive(false);
+        skillBar.SetActive(true);
         Assert.Equal(SkillManager.STATE.RESETIING, pig.GetState());
         Wait(2);
         Assert.Equal(SkillManager.STATE.READY, pig.GetState());
