@@ -78,7 +78,7 @@ public class Achievements : MonoBehaviour
         int i;
 
         // Values are compared as float, so large values may lose precision near a threshold.
-        float chkVal = (float)GameManager.Instance.StatMgr.stage;
+        float chkVal = GameManager.Instance.StatMgr.stage;
         for (i = 0; i < 5; i++)
         {
             if (chkVal >= FLOOR[i])
@@ -87,7 +87,7 @@ public class Achievements : MonoBehaviour
             }
         }
 
-        uint chkVal2 = (uint)GameManager.Instance.StatMgr.heroLv;
+        uint chkVal2 = GameManager.Instance.StatMgr.heroLv;
         for (i = 0; i < 5; i++)
         {
             if (chkVal2 >= TICKLER[i])
@@ -96,7 +96,7 @@ public class Achievements : MonoBehaviour
             }
         }
 
-        float chkVal3 = (float)GameManager.Instance.StatMgr.gpc;
+        float chkVal3 = GameManager.Instance.StatMgr.gpc;
         for (i = 0; i < 5; i++)
         {
             if (chkVal3 >= TAP_POWER[i])
@@ -105,7 +105,7 @@ public class Achievements : MonoBehaviour
             }
         }
 
-        float chkVal4 = (float)GameManager.Instance.StatMgr.gps;
+        float chkVal4 = GameManager.Instance.StatMgr.gps;
         for (i = 0; i < 5; i++)
         {
             if (chkVal4 >= ALBA[i])

@@ -19,6 +19,6 @@ public class BmCurve_exp : IBmCurve {
 
 	public float GetCurve(uint lv) {
 		// A maxLv of 0 divides by zero, giving infinity or NaN.
-		return maxValue * Mathf.Pow((float)lv / maxLv, curvature) + initValue;
+		return maxValue * Mathf.Pow(lv / maxLv, curvature) + initValue;
 	}
 }

@@ -301,7 +301,7 @@ public class CloudSave : MonoBehaviour {
          
         if(result.IsSucceeded) {  
             Debug.Log("Games Saved: " + result.Snapshot.meta.Title); 
-            cloudSaveTime = GetTimeStr((double)result.Snapshot.meta.LastModifiedTimestamp);
+            cloudSaveTime = GetTimeStr(result.Snapshot.meta.LastModifiedTimestamp);
             loadButtonFromCloud.enabled = true;
             loadButtonFromCloud.GetComponentInChildren<UnityEngine.UI.Image>().color = btnColor;
             loadingBtn.enabled = true;

@@ -74,7 +74,7 @@ public class MoneyEffect : MonoBehaviour
 			// Each coin carries an equal share of the monster reward, so the shares sum to the
 			// whole only if GetTotalCoin matches the number of coins spawned; a total of zero
 			// gives infinity or NaN.
-			coinValue = (GameManager.Instance.StatMgr.bm.GetMonsterReward() / (float)GameManager.Instance.monster.GetTotalCoin ());
+			coinValue = GameManager.Instance.StatMgr.bm.GetMonsterReward() / GameManager.Instance.monster.GetTotalCoin ();
 		}
 	}
 }

@@ -67,13 +67,13 @@ public class SkillController  {
 		{
 			// Progress falls linearly from its value at reset to 0. For example, initProgress 0.6
 			// with half the countdown left gives 0.3.
-			process = (float)resetTime/(float)resetTimeMax*(float)initProgress;
+			process = (float)resetTime/(float)resetTimeMax*initProgress;
 		}
 		else if(skillState == SkillManager.STATE.COOLTIME)
 		{
 			// Remaining seconds over the full cooldown. For example, 30 left of 60 gives 0.5,
 			// falling to 0.
-			process = (float)TimerManager.Instance.GetTimeSpan(COOLTIME_NAME[idx]).TotalSeconds / (float)cooltime;
+			process = (float)TimerManager.Instance.GetTimeSpan(COOLTIME_NAME[idx]).TotalSeconds / cooltime;
 		}
 		
 		return process;}
@@ -116,7 +116,7 @@ public class SkillController  {
 		var cnt = 0;
 		// Counts 0.2 s ticks, so duration 3 gives 15 ticks. Duration 0 skips the loop and goes
 		// straight to cooldown.
-		int cntMax = (int)((float)duration/INTERVAL);
+		int cntMax = (int)(duration/INTERVAL);
 
 
 		skillState = SkillManager.STATE.PLAYING;
@@ -125,7 +125,7 @@ public class SkillController  {
 
 		while( cnt++ < cntMax)
 		{
-			process = (float)cnt / (float)cntMax;
+			process = (float)cnt / cntMax;
 
 			yield return new WaitForSeconds(INTERVAL);		
 		}

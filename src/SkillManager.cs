@@ -109,7 +109,7 @@ public class SkillManager : MonoBehaviour {
 
 	IEnumerator UpdateAction(uint idx) {
         GameObject target = skillAni[idx];
-		float duration = (float)GetSkill(idx).duration;
+		float duration = GetSkill(idx).duration;
 
 		target.SetActive(true);
 		yield return new WaitForSeconds(duration);
@@ -177,11 +177,11 @@ public class SkillManager : MonoBehaviour {
 
 	IEnumerator UpdateSkillPig() {
 		GameManager.Instance.soundMgr.PlayBGM(MusicInfo.PIG);
-        yield return new WaitForSeconds((float)Skill_pig.duration);
+        yield return new WaitForSeconds(Skill_pig.duration);
 		GameManager.Instance.soundMgr.PlayBasicBGM();
 	}
 
 	IEnumerator UpdateSkillBak() {
-		yield return new WaitForSeconds((float)Skill_pig.duration);
+		yield return new WaitForSeconds(Skill_pig.duration);
 	}
 }

@@ -19,7 +19,7 @@ public class TimerManager : MonoBehaviour
     public void SetTimer(string key, int seconds)
     {
         // Stores the absolute end time, so time passes while the app is closed.
-        WriteTimestamp(key, UnbiasedTime.Instance.Now().AddSeconds((double)seconds));
+        WriteTimestamp(key, UnbiasedTime.Instance.Now().AddSeconds(seconds));
     }
 
     public System.TimeSpan GetTimeSpan(string key)

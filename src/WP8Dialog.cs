@@ -3,7 +3,7 @@ using UnityEngine;
 public class WP8Dialog : WP8PopupBase {
 	
 	public static WP8Dialog Create(string title, string message) {
-		WP8Dialog wb = new GameObject("WP8Dialog").AddComponent<WP8Dialog>() as WP8Dialog;
+		WP8Dialog wb = new GameObject("WP8Dialog").AddComponent<WP8Dialog>();
 		wb.title = title;
 		wb.message = message;
 		

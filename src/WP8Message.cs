@@ -4,7 +4,7 @@ public class WP8Message : WP8PopupBase {
 	
 	
 	public static WP8Message Create(string title, string message) {
-		WP8Message wb = new GameObject("WP8Message").AddComponent<WP8Message>() as WP8Message;
+		WP8Message wb = new GameObject("WP8Message").AddComponent<WP8Message>();
 		wb.title = title;
 		wb.message = message;
 		

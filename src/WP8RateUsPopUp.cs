@@ -3,7 +3,7 @@ using UnityEngine;
 public class WP8RateUsPopUp : WP8PopupBase {
 	
 	public static WP8RateUsPopUp Create(string title, string message) {
-		WP8RateUsPopUp wb = new GameObject("WP8RateUsPopUp").AddComponent<WP8RateUsPopUp>() as WP8RateUsPopUp;
+		WP8RateUsPopUp wb = new GameObject("WP8RateUsPopUp").AddComponent<WP8RateUsPopUp>();
 		wb.title = title;
 		wb.message = message;
 		
