@@ -54,8 +54,7 @@ public class AlbaUpgrade : UpgradeBtn
 	
 	protected override bool DoHire()
 	{
-		bool r = stat.AlbaHire(index);
-		return r;
+		return stat.AlbaHire(index);
 	}
 	
 	private float GetUpgradeCostAll(uint cnt)

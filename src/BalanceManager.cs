@@ -169,8 +169,7 @@ public class BalanceManager {
 		float k = rbReward.GetCurve(stat.stage);
 		// Rounds down to a multiple of 10; a curve value of 47.9 gives 40, and any negative value
 		// cast to uint is not meaningful.
-		uint i = (uint)(k / 10) * 10;
-		return i;
+		return (uint)(k / 10) * 10;
 	}
 
 	public uint GetRbUpgradeCost(uint rbIdx) {

@@ -282,14 +282,13 @@ public class CloudSave : MonoBehaviour {
         Screenshot.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         Screenshot.Apply(); 
  
-        const string currentSaveName = SAVE_NAME;
         // The snapshot description is a local timestamp such as 03/15/2024 9:05:07; the hour has
         // no leading zero.
         string description = DateTime.Now.ToString("MM/dd/yyyy H:mm:ss");
 
     string data = this.gameObject.GetComponent<SaveToCloud>().GetSaveData();
         GooglePlaySavedGamesManager.ActionGameSaveResult += ActionGameSaveResult;
-        SA_Singleton<GooglePlaySavedGamesManager>.Instance.CreateNewSnapshot(currentSaveName, description, Screenshot, data, 1);
+        SA_Singleton<GooglePlaySavedGamesManager>.Instance.CreateNewSnapshot(SAVE_NAME, description, Screenshot, data, 1);
 
         // The texture is passed to CreateNewSnapshot and then destroyed in the same frame.
         Destroy (Screenshot); 

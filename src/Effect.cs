@@ -12,8 +12,7 @@ public class Effect : MonoBehaviour
     {
         GameObject g = (GameObject)Instantiate(Resources.Load("Prefebs/LolEffect"));
         g.transform.SetParent(transform, false);
-        LolEffect l = g.GetComponent<LolEffect>();
-        l.Play();
+        g.GetComponent<LolEffect>().Play();
     }
 
     public void Play_moneyDrop()
@@ -55,7 +54,6 @@ public class Effect : MonoBehaviour
     {
 		GameObject g = (GameObject)Instantiate(Resources.Load("Prefebs/MoneyEffect"));
 		g.transform.SetParent(transform, false);
-        MoneyEffect m = g.GetComponent<MoneyEffect>();
-        m.Play(isSingleDrop);
+        g.GetComponent<MoneyEffect>().Play(isSingleDrop);
     }
 }

@@ -79,9 +79,8 @@ public class Hero : MonoBehaviour
     }
     private float GetCriticalAttack (float dmg) {
         float rd = Random.Range (0f, 1f);
-        float rate = Config.CRITICAL_RATE_INIT;
         // Doubles the damage with probability CRITICAL_RATE_INIT.
-        if(rd < rate){
+        if(rd < Config.CRITICAL_RATE_INIT){
             return dmg * 2;
         }else{
             return dmg;

@@ -6,8 +6,7 @@ public class HitEffect : MonoBehaviour
     {
         GameObject g = (GameObject)Instantiate(Resources.Load("Prefebs/HitDamage"));
         g.transform.SetParent(transform, false);
-        HitDamage l = g.GetComponent<HitDamage>();
         // The cast to uint drops the fraction, so 12.9 shows as 12.
-        l.Play((uint)dmg);
+        g.GetComponent<HitDamage>().Play((uint)dmg);
     }
 }

@@ -38,7 +38,6 @@ public class HpBar : MonoBehaviour
 		hpTxt.text = CurrencyConverter.GetStr(monster.hp) + " / " + CurrencyConverter.GetStr(monster.hp_max);
 		// The hp == 0 check only short-circuits to an empty bar. If hp_max is 0 while hp is not,
 		// the division still happens.
-		float per = monster.hp == 0 ? 0 : monster.hp / monster.hp_max;
-		innerBar.fillAmount = per;
+		innerBar.fillAmount = monster.hp == 0 ? 0 : monster.hp / monster.hp_max;
 	}
 }

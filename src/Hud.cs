@@ -23,8 +23,7 @@ public class Hud : MonoBehaviour {
 	private void OnTouchBackButton () {
 		// An open message window is closed first, then the main menu; only if neither is open does
 		// the quit confirmation appear.
-		GameObject messageObj 	=	GameObject.FindWithTag("Messages").gameObject;
-		if(messageObj.GetComponent<Messages>().CloseActiveWin()){
+		if(GameObject.FindWithTag("Messages").gameObject.GetComponent<Messages>().CloseActiveWin()){
 			return;
 		}
 

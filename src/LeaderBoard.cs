@@ -37,15 +37,10 @@ public class LeaderBoard : MonoBehaviour {
         if(IsHackUser()){
             return;
         }
-        long scoreToSubmit;
-        scoreToSubmit = GameManager.Instance.StatMgr.stage;
-        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard1, scoreToSubmit);
-        scoreToSubmit = GetScoreLevel();
-        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard2, scoreToSubmit);
-        scoreToSubmit = GameManager.Instance.StatMgr.cash;
-        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard3, scoreToSubmit);
-        scoreToSubmit = GameManager.Instance.StatMgr.rbTotal;
-        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard4, scoreToSubmit);
+        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard1, GameManager.Instance.StatMgr.stage);
+        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard2, GetScoreLevel());
+        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard3, GameManager.Instance.StatMgr.cash);
+        SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore (leaderboard4, GameManager.Instance.StatMgr.rbTotal);
     }
 
     void OnDestroy () {

@@ -268,27 +268,23 @@ public class StatManager
         //업그래이에 공용된다(수량선택 = 1 실행. 영구버프구매 = 9999 실행)
         #endregion
 
-        var lv = pCnt;
-        var gapValue = pCost;
         // A count of 1 ignores pCost and prices one level from BalanceManager; larger counts trust
         // the caller's cost, for example pCnt 9999 with a precomputed total.
-        if (lv == 1)
-            gapValue = this.bm.GetHeroUpgradeCost(1);
+        if (pCnt == 1)
+            pCost = this.bm.GetHeroUpgradeCost(1);
 
-        if (this.gold < gapValue)
+        if (this.gold < pCost)
             return false;
 
-        this.gold -= gapValue;
-        this.heroLv = this.heroLv + lv;
+        this.gold -= pCost;
+        this.heroLv = this.heroLv + pCnt;
         this.Save();
         return true;
     }
 
     public bool RebirthLvUp(uint rbIndex)
     {
-        var gapValue = this.bm.GetRbUpgradeCost(rbIndex);
-
-        return RebirthBuy(rbIndex, gapValue);
+        return RebirthBuy(rbIndex, this.bm.GetRbUpgradeCost(rbIndex));
     }
     
     bool RebirthBuy(uint idx, uint cost)
@@ -389,9 +385,7 @@ public class StatManager
         }
         // Tickle buffs are summed as percentages: owning two actions worth 10 and 15 gives 1 +
         // 25/100 = 1.25x.
-        var gapRate = 1 + (actionRate / 100);
-
-        basicValue *= gapRate;
+        basicValue *= 1 + (actionRate / 100);
 
         if(GameManager.Instance.StatMgr.isGPCBuff)
             basicValue *= 5;    //광고보고 가능한 5배. 터치당골드
@@ -467,8 +461,7 @@ public class StatManager
         coinValue *= (1 + (this.totalRbCoinBuff / 100));    //입력된 코인 값에 대하여 배율적용
 
         //실행
-        var statMgr = GameManager.Instance.StatMgr;
-        statMgr.gold += coinValue;
+        GameManager.Instance.StatMgr.gold += coinValue;
 
       
     }

@@ -76,7 +76,6 @@ public class TimerBar : MonoBehaviour {
     void UpdateScreen(){
         // Ratio goes from 1 to 0 as the timer runs; it stays valid because Show always sets the
         // maximum above zero only when the boss time is positive.
-        float gapValue = (float)timer_cnt / timer_cnt_max;
-        innerBar.fillAmount = gapValue;
+        innerBar.fillAmount = (float)timer_cnt / timer_cnt_max;
     }
 }

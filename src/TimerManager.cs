@@ -40,9 +40,7 @@ public class TimerManager : MonoBehaviour
 
         // The result goes negative once the end time has passed; callers read anything at or below
         // zero as expired.
-        System.TimeSpan ts = writtenTime - UnbiasedTime.Instance.Now();
-
-        return ts;
+        return writtenTime - UnbiasedTime.Instance.Now();
     }
 
     private void WriteTimestamp(string key, System.DateTime time)

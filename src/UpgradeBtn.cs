@@ -136,14 +136,12 @@ public class UpgradeBtn : MonoBehaviour {
     /// A failed upgrade leaves the screen until the next 0.2 second tick.
     /// </summary>
     public void OnClickUpgrade() {
-        bool result = DoUpgrade();
-        if (result) {
+        if (DoUpgrade()) {
             UpdateScreen();
         }
     }
     public void OnClickHire() {
-        bool result = DoHire();
-        if (result) {
+        if (DoHire()) {
             // Unlock.
             hireLock.SetActive(false);
             UpdateScreen();
