@@ -79,7 +79,7 @@ public class Achievements : MonoBehaviour
 
         // Values are compared as float, so large values may lose precision near a threshold.
         float chkVal = GameManager.Instance.StatMgr.stage;
-        for (i = 0; i < 5; i++)
+        for (i = 0; i < FLOOR.Length; i++)
         {
             if (chkVal >= FLOOR[i])
             {
@@ -88,7 +88,7 @@ public class Achievements : MonoBehaviour
         }
 
         uint chkVal2 = GameManager.Instance.StatMgr.heroLv;
-        for (i = 0; i < 5; i++)
+        for (i = 0; i < TICKLER.Length; i++)
         {
             if (chkVal2 >= TICKLER[i])
             {
@@ -97,7 +97,7 @@ public class Achievements : MonoBehaviour
         }
 
         float chkVal3 = GameManager.Instance.StatMgr.gpc;
-        for (i = 0; i < 5; i++)
+        for (i = 0; i < TAP_POWER.Length; i++)
         {
             if (chkVal3 >= TAP_POWER[i])
             {
@@ -106,7 +106,7 @@ public class Achievements : MonoBehaviour
         }
 
         float chkVal4 = GameManager.Instance.StatMgr.gps;
-        for (i = 0; i < 5; i++)
+        for (i = 0; i < ALBA.Length; i++)
         {
             if (chkVal4 >= ALBA[i])
             {
@@ -117,7 +117,7 @@ public class Achievements : MonoBehaviour
         // Checks the cash held right now, so spending can leave a mana achievement below its
         // threshold.
         uint chkVal5 = GameManager.Instance.StatMgr.cash;
-        for (i = 0; i < 5; i++)
+        for (i = 0; i < MANA.Length; i++)
         {
             if (chkVal5 >= MANA[i])
             {
@@ -126,7 +126,7 @@ public class Achievements : MonoBehaviour
         }
 
         uint chkVal6 = GameManager.Instance.StatMgr.rbTotal;
-        for (i = 0; i < 5; i++)
+        for (i = 0; i < REBIRTH.Length; i++)
         {
             if (chkVal6 >= REBIRTH[i])
             {

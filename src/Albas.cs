@@ -10,12 +10,12 @@ public class Albas : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// This only activates workers and never hides them. It assumes both alba and albaLv have at
-	/// least 10 entries.
+	/// This only activates workers and never hides them. It assumes alba has an entry for every
+	/// worker in Config.ALBA_NAMES.
 	/// </summary>
 	public void UpdateScreen()
 	{
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < Config.ALBA_NAMES.Length; i++)
 		{
 			if (GameManager.Instance.StatMgr.albaLv[i] > 0)
 				alba[i].SetActive(true);

@@ -135,10 +135,10 @@ public class Item : MonoBehaviour
 
         while (true)
         {
-            chkAdTimer("adTimer");
-            chkAdTimer("adTimer2");
-            chkAdTimer("adTimer3");
-            chkAdTimer("adTimer4");
+            chkAdTimer(TimerCode.AD_1);
+            chkAdTimer(TimerCode.AD_2);
+            chkAdTimer(TimerCode.AD_3);
+            chkAdTimer(TimerCode.AD_4);
 
             // Cooldown labels tick once per second, which matches the seconds shown.
             yield return new WaitForSeconds(1);
@@ -166,17 +166,17 @@ public class Item : MonoBehaviour
         // Any code other than the three named ones falls back to button 1 and "CH 1".
         Button adBtn = adTimerBtn1;
         string btn_text = "CH 1";
-        if (timerCode == "adTimer2")
+        if (timerCode == TimerCode.AD_2)
         {
             adBtn = adTimerBtn2;
             btn_text = "CH 2";
         }
-        if (timerCode == "adTimer3")
+        if (timerCode == TimerCode.AD_3)
         {
             adBtn = adTimerBtn3;
             btn_text = "CH 3";
         }
-        if (timerCode == "adTimer4")
+        if (timerCode == TimerCode.AD_4)
         {
             adBtn = adTimerBtn4;
             btn_text = "CH 4";
@@ -222,21 +222,21 @@ public class Item : MonoBehaviour
     void OnFinishedUnityAds()
     {
         GetAdReward();
-        StartAdCoolTimer("adTimer");
+        StartAdCoolTimer(TimerCode.AD_1);
     }
 
     void OnV4VCResult()
     {
         GetAdReward();
-        StartAdCoolTimer("adTimer2");
+        StartAdCoolTimer(TimerCode.AD_2);
     }
     void onVungleAdEndedEvent(){
         GetAdReward();
-        StartAdCoolTimer("adTimer3");
+        StartAdCoolTimer(TimerCode.AD_3);
     }
 	void onTapjoyAdEndedEvent(){
         GetAdReward();
-        StartAdCoolTimer("adTimer4");
+        StartAdCoolTimer(TimerCode.AD_4);
     }
     void UpdateHideBtns()
     { 

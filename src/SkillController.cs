@@ -19,7 +19,7 @@ public class SkillController  {
 	private static uint[] SKILL_PWR_IDX = {0,3,6,9};
 	private static uint[] SKILL_DURATION_IDX = {1,4,7,999};//Finger's duration is fixed
 	private static uint[] SKILL_COOLTIME_IDX = {2,5,8,10};
-	private static string[] COOLTIME_NAME = {"timerCool1","timerCool2","timerCool3","timerCool4","timerCool5"};
+	private static string[] COOLTIME_NAME = {TimerCode.CoolTime_1,TimerCode.CoolTime_2,TimerCode.CoolTime_3,TimerCode.CoolTime_4,TimerCode.CoolTime_5};
 	private Coroutine co;
 	private const float INTERVAL = 0.2f;
 

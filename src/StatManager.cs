@@ -388,7 +388,7 @@ public class StatManager
         basicValue *= 1 + (actionRate / 100);
 
         if(GameManager.Instance.StatMgr.isGPCBuff)
-            basicValue *= 5;    //광고보고 가능한 5배. 터치당골드
+            basicValue *= SkillManager.BUFF_GPC_POWER;    //광고보고 가능한 5배. 터치당골드
         
         //rb1
         basicValue *= (1 + (this.totalRbGPCBuff / 100));
@@ -441,7 +441,7 @@ public class StatManager
         }	
 
         if (isGPSBuff){
-            gpsValue = gpsValue * 5; //gps 5배
+            gpsValue = gpsValue * SkillManager.BUFF_GPS_POWER; //gps 5배
         }
         var spGpsBuff = GameManager.Instance.hero.SkillMgr.GetBuffSkill_Kong();   //공백기 스킬
         // The skill value is a fraction: 0.3 gives 1.3x.
