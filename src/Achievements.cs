@@ -78,37 +78,37 @@ public class Achievements : MonoBehaviour
         int i;
 
         // Values are compared as float, so large values may lose precision near a threshold.
-        float chkVal = GameManager.Instance.StatMgr.stage;
+        float stage = GameManager.Instance.StatMgr.stage;
         for (i = 0; i < FLOOR.Length; i++)
         {
-            if (chkVal >= FLOOR[i])
+            if (stage >= FLOOR[i])
             {
                 UM_GameServiceManager.Instance.UnlockAchievement(GetID_Floor(i));
             }
         }
 
-        uint chkVal2 = GameManager.Instance.StatMgr.heroLv;
+        uint heroLv = GameManager.Instance.StatMgr.heroLv;
         for (i = 0; i < TICKLER.Length; i++)
         {
-            if (chkVal2 >= TICKLER[i])
+            if (heroLv >= TICKLER[i])
             {
                 UM_GameServiceManager.Instance.UnlockAchievement(GetID_Tickler(i));
             }
         }
 
-        float chkVal3 = GameManager.Instance.StatMgr.gpc;
+        float gpc = GameManager.Instance.StatMgr.gpc;
         for (i = 0; i < TAP_POWER.Length; i++)
         {
-            if (chkVal3 >= TAP_POWER[i])
+            if (gpc >= TAP_POWER[i])
             {
                 UM_GameServiceManager.Instance.UnlockAchievement(GetID_TapPower(i));
             }
         }
 
-        float chkVal4 = GameManager.Instance.StatMgr.gps;
+        float gps = GameManager.Instance.StatMgr.gps;
         for (i = 0; i < ALBA.Length; i++)
         {
-            if (chkVal4 >= ALBA[i])
+            if (gps >= ALBA[i])
             {
                 UM_GameServiceManager.Instance.UnlockAchievement(GetID_Alba(i));
             }
@@ -116,19 +116,19 @@ public class Achievements : MonoBehaviour
 
         // Checks the cash held right now, so spending can leave a mana achievement below its
         // threshold.
-        uint chkVal5 = GameManager.Instance.StatMgr.cash;
+        uint cash = GameManager.Instance.StatMgr.cash;
         for (i = 0; i < MANA.Length; i++)
         {
-            if (chkVal5 >= MANA[i])
+            if (cash >= MANA[i])
             {
                 UM_GameServiceManager.Instance.UnlockAchievement(GetID_Mana(i));
             }
         }
 
-        uint chkVal6 = GameManager.Instance.StatMgr.rbTotal;
+        uint rbTotal = GameManager.Instance.StatMgr.rbTotal;
         for (i = 0; i < REBIRTH.Length; i++)
         {
-            if (chkVal6 >= REBIRTH[i])
+            if (rbTotal >= REBIRTH[i])
             {
                 UM_GameServiceManager.Instance.UnlockAchievement(GetID_Rebirth(i));
             }

@@ -319,9 +319,9 @@ public class CloudSave : MonoBehaviour {
 	/// Converts Unix epoch milliseconds to UTC and then adds a fixed 9 hours with no daylight
 	/// saving. For example, 0 becomes 1970/01/01 09:00:00.
 	/// </summary>
-	private string GetTimeStr(double str){
+	private string GetTimeStr(double milliseconds){
 		System.DateTime dt = new System.DateTime(1970, 1, 1,0 ,0 ,0 ,0);
-		dt = dt.AddMilliseconds(str);
+		dt = dt.AddMilliseconds(milliseconds);
 		dt = dt.AddHours(9);
 		
 		return dt.ToString("yyyy/MM/dd HH:mm:ss");

@@ -124,7 +124,7 @@ public class Item : MonoBehaviour
     {
         // Uses the Unity Ads channel but reports to the fourth timer, so channel 4 has its own
         // cooldown apart from channel 1.
-        GameManager.Instance.AdMgr.ShowAD_UnityAds(onTapjoyAdEndedEvent);
+        GameManager.Instance.AdMgr.ShowAD_UnityAds(OnFinishedUnityAds4);
     }
 
 
@@ -234,7 +234,7 @@ public class Item : MonoBehaviour
         GetAdReward();
         StartAdCoolTimer(TimerCode.AD_3);
     }
-	void onTapjoyAdEndedEvent(){
+	void OnFinishedUnityAds4(){
         GetAdReward();
         StartAdCoolTimer(TimerCode.AD_4);
     }

@@ -28,7 +28,7 @@ public class SkillController  {
 	private float initProgress;
 
 	public virtual uint power { get{return (uint)GameManager.Instance.StatMgr.bm.GetSkillValue(SKILL_PWR_IDX[idx]); } }
-	public virtual uint mainLv { get{return SKILL_PWR_IDX[idx];} }
+	public virtual uint mainIdx { get{return SKILL_PWR_IDX[idx];} }
 	public virtual uint duration{ get{
 			if(SKILL_DURATION_IDX[idx] == 999)
 			{
