@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests2 : GameTest
+public partial class JobTests : GameTest
 {
     [Fact]
     public void Job11_BossIsTimedRetriedWithTheBoosterOrLeftForTheFloorBelow()

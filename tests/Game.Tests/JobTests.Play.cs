@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>One test a job of JOBS.md, through the scene and the handlers its buttons call.</summary>
-public class JobTests : GameTest
+public partial class JobTests : GameTest
 {
     [Fact]
     public void Job01_StartShowsStageOneAndTheIntroOnce()

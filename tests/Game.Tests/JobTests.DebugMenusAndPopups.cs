@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests3 : GameTest
+public partial class JobTests : GameTest
 {
     [Fact]
     public void Job22_DebugPanelUnlocksOnceCheatsOnlyInADebugBuildAndKeepsBalanceEdits()
