@@ -166,10 +166,9 @@ public class BalanceManager {
 	}
 
 	public uint GetRbReward() {
-		float k = rbReward.GetCurve(stat.stage);
 		// Rounds down to a multiple of 10; a curve value of 47.9 gives 40, and any negative value
 		// cast to uint is not meaningful.
-		return (uint)(k / 10) * 10;
+		return (uint)(rbReward.GetCurve(stat.stage) / 10) * 10;
 	}
 
 	public uint GetRbUpgradeCost(uint rbIdx) {
